@@ -63,12 +63,12 @@ public class Player_Controller : MonoBehaviour {
 		// 250 steps of 0.4 fill an empty bar; otherwise it drains.
 		if(pinta == true && Input.GetKey(KeyCode.Space) && rb2d.velocity.x == 0)  //si está pintando y la velocidad es igual a 0 
 		{
-			pinturaBarra.SendMessage ("Pintar", 0.4);
+			pinturaBarra.SendMessage ("Pintar", 0.4f);
 			p = true;
 		}
 		else
 		{
-			pinturaBarra.SendMessage ("Reducir", 0.1);
+			pinturaBarra.SendMessage ("Reducir", 0.1f);
 			p = false;
 		}
 
