@@ -29,7 +29,7 @@ public static class Program
 			Obj("Edificio", 3, 0, "Edificio", new Collider2D { size = new Vector2(2, 2) });
 			Obj("Arbol", -3, 0, "Arbol", new Collider2D { size = new Vector2(2, 2) });
 			Obj("Fin", -6, 0, "Fin", new Collider2D());
-			var policia = Obj("Policia", 0, 0, "Vision", new Rigidbody2D(), new Collider2D(), new PoliciaController());
+			var policia = Obj("Policia", 0, 0, "Vision", new Rigidbody2D(), new Collider2D { size = new Vector2(2, 1) }, new PoliciaController());
 			Engine.objects.Remove(policia); // a prefab, not in the scene
 			Obj("Generador", 20, 0, null, new EnemyGeneratorController { policePrefab = policia, generatorTimer = 8 });
 			Obj("Teclas", 0, 0, null, new Eventos(), new volverMenu());

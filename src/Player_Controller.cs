@@ -85,6 +85,7 @@ public class Player_Controller : MonoBehaviour {
 		if(col.gameObject.tag == "Arbol")
 		{
 			oculto = true;
+			StopAllCoroutines();
 		}
 	}
 
@@ -98,12 +99,17 @@ public class Player_Controller : MonoBehaviour {
 		{
 			oculto = false;
 		}
+		if(col.gameObject.tag == "Vision")
+		{
+			StopAllCoroutines();
+		}
 	}
 	void OnTriggerStay2D(Collider2D col)
 	{
 		if(col.gameObject.tag == "Vision")
 		{
-			// Standing in a police vision trigger while not behind a tree loses after one second.
+			// Standing in a police vision trigger while not behind a tree loses after one second;
+			// leaving it or hiding before then stops the wait.
 			if(oculto == false)
 			{
 				StartCoroutine (Esperar());

@@ -104,11 +104,28 @@ public class GameTests
 	public void PoliceSeeingThePlayerLosesOneSecondLater()
 	{
 		Load("Escena1");
-		// The first police reaches the player on frame 476; seen on the next, the player loses 1 s (50 frames) later.
-		Program.Play("524");
+		// The first police's vision reaches the player standing at the start; seen for 1 s (50 frames), the player loses on frame 514.
+		Program.Play("512");
 		Assert.Equal("Escena1", Engine.scene);
 		Program.Play("1");
 		Assert.Equal("Perder", Engine.scene);
+
+		// Walking right through the police takes under a second in view, so the player is not caught.
+		Load("Escena1");
+		Program.Play("440");
+		Program.Play("60 right");
+		Program.Play("100");
+		Assert.Equal("Escena1", Engine.scene);
+
+		// Seen, then hidden behind the tree within the second, neither.
+		Load("Escena1");
+		Program.Play("14 left");
+		Program.Play("2 right");
+		Program.Play("470");
+		Program.Play("30 left");
+		Program.Play("2 right");
+		Program.Play("150");
+		Assert.Equal("Escena1", Engine.scene);
 	}
 
 	[Fact]

@@ -139,6 +139,8 @@ namespace UnityEngine
 
 		public void StartCoroutine(IEnumerator routine) => Engine.Resume(new Engine.Timer { owner = this, routine = routine });
 
+		public void StopAllCoroutines() => Engine.timers.RemoveAll(t => t.owner == this && t.routine != null);
+
 		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
 			Engine.timers.Add(new Engine.Timer { owner = this, method = methodName, due = Engine.frame + time * Engine.fps, rate = repeatRate });
 
