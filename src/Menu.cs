@@ -50,23 +50,23 @@ public class Menu : MonoBehaviour
     }
       void Dibujar()
     {
-        Transform lugarlugar = lista.transform.GetChild(indice);
-        flecha.transform.position = lugarlugar.position;
+        Transform lugar = lista.transform.GetChild(indice);
+        flecha.transform.position = lugar.position;
     }
     void Accion()
     {
-        Transform lugarlugar = lista.transform.GetChild(indice);
+        Transform lugar = lista.transform.GetChild(indice);
         // Options are matched by child name, so a renamed option does nothing.
-        if (lugarlugar.gameObject.name == "Jugar")
+        if (lugar.gameObject.name == "Jugar")
         {
             SceneManager.LoadScene("Escena1");
         }
-        if (lugarlugar.gameObject.name == "Exit")
+        if (lugar.gameObject.name == "Exit")
         {
             Debug.Log("Saliendo del juego");
             Salir();
         }
-        if (lugarlugar.gameObject.name == "Creditos")
+        if (lugar.gameObject.name == "Creditos")
         {
             SceneManager.LoadScene("Creditos");
         }
