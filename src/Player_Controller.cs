@@ -13,7 +13,7 @@ public class Player_Controller : MonoBehaviour {
 	BoxCollider edificio;
 
 	bool pinta;
-	bool p;
+	bool pintando;
 	bool oculto;
 
 	GameObject pinturaBarra;
@@ -31,7 +31,7 @@ public class Player_Controller : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		anim.SetFloat ("Speed", Mathf.Abs(rb2d.velocity.x));
-		anim.SetBool ("Pintando", p);
+		anim.SetBool ("Pintando", pintando);
 
 	}
 
@@ -64,12 +64,12 @@ public class Player_Controller : MonoBehaviour {
 		if(pinta == true && Input.GetKey(KeyCode.Space) && rb2d.velocity.x == 0)  //si está pintando y la velocidad es igual a 0 
 		{
 			pinturaBarra.SendMessage ("Pintar", 0.4f);
-			p = true;
+			pintando = true;
 		}
 		else
 		{
 			pinturaBarra.SendMessage ("Reducir", 0.1f);
-			p = false;
+			pintando = false;
 		}
 
 
